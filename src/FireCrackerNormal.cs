@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FireCrackerNormal : MonoBehaviour {
+	public static int clickIndex;
+}

@@ -1,0 +1,8 @@
+public enum TypeAnchor {
+	ScaleX,
+	PointAnchor,
+	PointAnchorReverse,
+	Scale,
+	ScaleAndPointAnchor,
+	ScaleAndPointAnchorX
+}

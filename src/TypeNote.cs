@@ -1,0 +1,5 @@
+public enum TypeNote {
+	noteSetting,
+	noteGetMoney,
+	noteGetHelth
+}

@@ -1,0 +1,9 @@
+public enum TypeTutorial {
+	TutoChoseFireCraker,
+	Update,
+	Updated,
+	Hellfire,
+	Hellfired,
+	Chosetarget,
+	Chosetargeted
+}
