@@ -38,7 +38,8 @@ namespace UnityEngine {
 		public GameObject(string name) {
 			this.name = name;
 			Engine.objects.Add(this);
-			transform = AddComponent<Transform>();
+			transform = new Transform { gameObject = this };
+			components.Add(transform);
 		}
 		/// <summary>Calls Awake, then OnEnable if the object is active.</summary>
 		public T AddComponent<T>() where T : Component, new() {
