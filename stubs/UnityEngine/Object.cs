@@ -2,6 +2,9 @@
 // draws nothing. A destroyed object compares equal to null, as in Unity.
 using System.Collections.Generic;
 
+// Equals stays by reference, so the engine's lists find destroyed objects too.
+#pragma warning disable CS0660, CS0661
+
 namespace UnityEngine {
 	public class Object {
 		public string name;
@@ -13,12 +16,6 @@ namespace UnityEngine {
 		}
 		public static bool operator !=(Object a, Object b) {
 			return !(a == b);
-		}
-		public override bool Equals(object other) {
-			return other is Object o && this == o;
-		}
-		public override int GetHashCode() {
-			return base.GetHashCode();
 		}
 		/// <summary>Carried out once t scaled seconds have passed, at the end of a frame.</summary>
 		public static void Destroy(Object obj, float t = 0) {

@@ -1,6 +1,9 @@
 // Stands in for the Unity engine: vectors, rotations, colours and layer masks.
 using System;
 
+// Equals stays exact; only == and != are approximate.
+#pragma warning disable CS0660, CS0661
+
 namespace UnityEngine {
 	/// <summary>== and != compare approximately: closer than 1e-5 counts as equal.</summary>
 	public struct Vector3 {
@@ -29,12 +32,6 @@ namespace UnityEngine {
 		}
 		public static bool operator !=(Vector3 a, Vector3 b) {
 			return !(a == b);
-		}
-		public override bool Equals(object other) {
-			return other is Vector3 v && this == v;
-		}
-		public override int GetHashCode() {
-			return 0;
 		}
 		/// <summary>t is clamped to [0, 1].</summary>
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
