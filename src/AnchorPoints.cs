@@ -16,20 +16,20 @@ public class AnchorPoints : MonoBehaviour {
 		float rScale;
 		// Screen aspect over design aspect: 1920x1080 gives about 1.0, and 2400x1080 gives about
 		// 1.25.
-		rScale = (float)heightDefault *width /(height* widthDefault);
+		rScale = heightDefault *width /(height* widthDefault);
 		if (typeAnchor == TypeAnchor.ScaleX) {
-			Vector3 posParent = transform.localScale;
-			transform.localScale = new Vector3 (posParent.x * rScale, posParent.y, posParent.z);
+			Vector3 scale = transform.localScale;
+			transform.localScale = new Vector3 (scale.x * rScale, scale.y, scale.z);
 		}
 		else if (typeAnchor == TypeAnchor.PointAnchor) {
 			Vector3 pos=transform.position;
 			// x distances are measured from disCameraView and scaled by rScale.
-			float disObj = (float)(pos.x - disCameraView);
+			float disObj = pos.x - disCameraView;
 			disObj *=rScale;
 			transform.position=new Vector3(disCameraView+disObj, pos.y, pos.z);
 		}else if (typeAnchor == TypeAnchor.PointAnchorReverse) {
 			Vector3 pos=transform.position;
-			float disObj = (float)(pos.x - disCameraView);
+			float disObj = pos.x - disCameraView;
 			disObj /=rScale;
 			transform.position=new Vector3(disCameraView+disObj+0.2f, pos.y, pos.z);
 		}else if (typeAnchor == TypeAnchor.Scale) {
@@ -37,14 +37,14 @@ public class AnchorPoints : MonoBehaviour {
 			transform.localScale = new Vector3 (scale.x * rScale, scale.y * rScale, scale.z);
 		}else if (typeAnchor == TypeAnchor.ScaleAndPointAnchor) {
 			Vector3 pos=transform.position;
-			float disObj = (float)(pos.x - disCameraView);
+			float disObj = pos.x - disCameraView;
 			disObj *=rScale;
 			transform.position=new Vector3(disCameraView+disObj, pos.y, pos.z);
 			pos = transform.localScale;
 			transform.localScale = new Vector3 (pos.x * rScale, pos.y*rScale, pos.z);
 		} else if(typeAnchor==TypeAnchor.ScaleAndPointAnchorX){
 			Vector3 pos=transform.position;
-			float disObj = (float)(pos.x - disCameraView);
+			float disObj = pos.x - disCameraView;
 			disObj *=rScale;
 			// Shifts y by half the height change: at rScale 1.25 with 4.48 it moves down 0.56.
 			transform.position=new Vector3(disCameraView+disObj, pos.y+(heighSprite-rScale*heighSprite)/2, pos.z);
