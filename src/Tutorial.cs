@@ -59,10 +59,10 @@ public class Tutorial : MonoBehaviour {
 		}
 		// 120 money is needed before the add-gun prompt appears.
 		if (GameController.instan.GetMoney () >= 120) {
-			int hellMin = GetHellMin ();
-			if (hellMin != hellNull) {
+			int healthMin = GetHealthMin ();
+			if (healthMin != hellNull) {
 				if (FireCrackerNormal.clickIndex <= 3) {
-					if (IsTargetWithHeltMin (hellMin)) {
+					if (IsTargetWithHealthMin (healthMin)) {
 						AddFireCrackerNotFix ();
 					}
 				}
@@ -73,7 +73,7 @@ public class Tutorial : MonoBehaviour {
 	/// The health threshold rises with the number of placed guns: with 2 guns, enemies need more
 	/// than 68.
 	/// </summary>
-	int GetHellMin(){
+	int GetHealthMin(){
 		switch (ParentFireCreacker.numberFireCrackerCurrent) {
 		case 0:
 			return 0;
@@ -89,13 +89,13 @@ public class Tutorial : MonoBehaviour {
 			return  hellNull;
 		}
 	}
-	bool IsTargetWithHeltMin(int hellMin){
+	bool IsTargetWithHealthMin(int healthMin){
 		// Radius 4 around this object. True once three enemies in range exceed the threshold.
 		List<Collider2D> colls = new List<Collider2D> ( Physics2D.OverlapCircleAll (transform.position, 4, layerMaskEnemy));
 		if (colls.Count>= 3) {
 			int count = 0;
 			for(int i = 0; i < colls.Count; i++) {
-				if (colls [i].gameObject.GetComponent<Enemy> ().heart > hellMin) {
+				if (colls [i].gameObject.GetComponent<Enemy> ().heart > healthMin) {
 					count++;
 				}
 				if (count > 2) {
