@@ -141,11 +141,11 @@ public class MenuButtonParameter : MonoBehaviour {
 		} else {
 			textMultilDamageHellfire.text = string.Empty;
 		}
-		textSpeedFireNumber.text = string.Empty + timeDelayNoGun+"s";
-		textSpeedFireNumberUp.text = string.Empty + timeDelayNoGunUp+"s";
+		textSpeedFireNumber.text = timeDelayNoGun+"s";
+		textSpeedFireNumberUp.text = timeDelayNoGunUp+"s";
 		// Rounded to two decimals, e.g. 12.347 shows as 12.35.
-		textDamageNumber.text = string.Empty + Mathf.Round (damage*100)/100;
-		textDamageUpNumber.text = string.Empty +damageUp;
+		textDamageNumber.text = (Mathf.Round (damage*100)/100).ToString ();
+		textDamageUpNumber.text = damageUp.ToString ();
 
 		// Hell fire is highlighted only once its charge passes 99.9% and it is not already active.
 		if (pHellFire > 99.9f && !isHellFire) {
