@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class JobTests {
+public class GameTests {
 	static readonly Color chose = new Color(1, 1, 0, 1);
 	static readonly Color normal = new Color(1, 1, 1, 1);
 	Dictionary<string, GameObject> scene;
